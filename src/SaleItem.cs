@@ -99,12 +99,12 @@ public class SaleItem : GameData
 	
 	public static SaleItem get(string key)
 	{
-		return getData("saleItem", key) as SaleItem;
+		return getData(TYPE, key) as SaleItem;
 	}
 	
 	public static string[] getAllKeys()
 	{
-		return getKeys("saleItem");
+		return getKeys(TYPE);
 	}
 	
 	/// <summary>

@@ -78,11 +78,11 @@ public class ShipColor : GameData
 	
 	public static ShipColor get( string key )
 	{
-		return GameData.getData( "ShipColor", key ) as ShipColor;
+		return getData( TYPE, key ) as ShipColor;
 	}
 	
 	public static string[] getAllKeys()
 	{
-		return getKeys( "ShipColor" );
+		return getKeys( TYPE );
 	}
 }
