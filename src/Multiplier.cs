@@ -159,7 +159,7 @@ public class Multiplier : GameData
 				retVal = player.getCounter("crew_total_levels");
 				break;
 			case Type.Score:
-				retVal = player.getCounter("job_stars_earned");
+				retVal = player.getCounter(Job.STARS_EARNED);
 				break;
 		}
 		

@@ -235,12 +235,12 @@ public class Spaceship : GameData
 	public string getPrimaryColor( Player p )
 	{
 		// Falls back to the key "default" when the player has set no colour.
-		return p.checkLookup(COLOR_PRIMARY + id, "default");
+		return p.checkLookup(COLOR_PRIMARY + id, ShipColor.DEFAULT);
 	}
 	
 	public string getSecondaryColor( Player p )
 	{
-		return p.checkLookup(COLOR_SECONDARY + id, "default");
+		return p.checkLookup(COLOR_SECONDARY + id, ShipColor.DEFAULT);
 	}
 	
 	public Color getDefaultPrimaryColor()
