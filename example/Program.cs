@@ -30,7 +30,7 @@ public class Program
 		Powerup magnet = Powerup.get("magnet");
 		Console.WriteLine(magnet.name + " upgrade: " + magnet.playerUpgrade(player) + ", duration " + magnet.getPlayerDuration(player));
 		
-		Multiplier.playerUpdateMutliplier(player, Multiplier.Type.Score);
+		Multiplier.playerUpdateMultiplier(player, Multiplier.Type.Score);
 		Console.WriteLine("job stars: " + player.getCounter(Job.STARS_EARNED) + ", score multiplier " + Multiplier.playerGetMultiplier(player, Multiplier.Type.Score).getAmountAsString());
 		
 		Mission mission = Mission.get(Mission.getRandomKeyForSector(Sector.get(3).sectorNumber));

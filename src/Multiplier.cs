@@ -170,7 +170,7 @@ public class Multiplier : GameData
 	/// Steps up one tier at a time while the player meets the next tier's star requirement; it
 	/// stops when getNext returns the same tier.
 	/// </summary>
-	public static void playerUpdateMutliplier(Player player, Multiplier.Type type)
+	public static void playerUpdateMultiplier(Player player, Multiplier.Type type)
 	{
 		Multiplier multi = playerGetMultiplier(player, type);
 		Multiplier next = multi.getNext();

@@ -44,12 +44,12 @@ public class StoreMissionTests : Loaded
 		Assert.Equal("score_1", Multiplier.playerGetMultiplier(player, Multiplier.Type.Score).id);
 		
 		player.setCounter("crew_total_levels", 5);
-		Multiplier.playerUpdateMutliplier(player, Multiplier.Type.Credits);
+		Multiplier.playerUpdateMultiplier(player, Multiplier.Type.Credits);
 		Assert.Equal("credits_3", player.getCreditMultiplier());
 		Assert.Equal(string.Empty, player.getScoreMultiplier());
 		
 		player.setCounter(Job.STARS_EARNED, 3);
-		Multiplier.playerUpdateMutliplier(player, Multiplier.Type.Score);
+		Multiplier.playerUpdateMultiplier(player, Multiplier.Type.Score);
 		Assert.Equal("score_2", Multiplier.playerGetMultiplier(player, Multiplier.Type.Score).id);
 		
 		Assert.Equal("score_1", Multiplier.getMultiplierForStars(Multiplier.Type.Score, 1));
